@@ -12,9 +12,9 @@ public class DetectCollision_tut : MonoBehaviour {
 
     /// <summary>
     /// Scene names in groups of three; each group maps to one limbo stage in the avoid_me handler,
-    /// which reads this array up to index 20.
+    /// which reads this array up to index 20 (level_19 to level_21 go to limbo_7).
     /// </summary>
-    public string[] levelNames = { "level_1", "level_2", "level_3", "level_4", "level_5", "level_6", "level_7", "level_8", "level_9", "level_10", "level_11", "level_12", "level_13", "level_14" ,"level_15b", "level_16", "level_17", "level_18", "level_19"};
+    public string[] levelNames = { "level_1", "level_2", "level_3", "level_4", "level_5", "level_6", "level_7", "level_8", "level_9", "level_10", "level_11", "level_12", "level_13", "level_14" ,"level_15b", "level_16", "level_17", "level_18", "level_19", "level_20", "level_21"};
 
 
 

@@ -17,11 +17,13 @@ public class Gems : MonoBehaviour
         gemstext.GetComponent<Text>().text = "x" + PlayerData.Gems;
     }
     /// <summary>
-    /// Disables the button right away so a second press cannot add another five gems.
+    /// Disables the button right away so a second press cannot add another five gems; Delay2
+    /// brings it back.
     /// </summary>
     public void FreeGems()
     {
         StartCoroutine(Delay());
+        StartCoroutine(Delay2());
         gembutton.interactable = false;
     }
 
@@ -42,7 +44,7 @@ public class Gems : MonoBehaviour
     }
 
     /// <summary>
-    /// Would re-enable the button after ten minutes, but nothing shown starts it.
+    /// Re-enables the button ten minutes after FreeGems.
     /// </summary>
     IEnumerator Delay2()
     {
