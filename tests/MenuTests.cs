@@ -24,7 +24,6 @@ public class MenuTests
     public void J1_MenuShowsSavedLivesGemsAndName()
     {
         Scene.Open("KnightsOfPlatform");
-        ZPlayerPrefs.Initialize("PASSWORD_PLACEHOLDER", "SALT_PLACEHOLDER");
         ZPlayerPrefs.SetInt("Gems", 7);
         PlayerPrefs.SetInt("Lives", 2);
         PlayerPrefs.SetString("charName", "Ada");
@@ -106,7 +105,6 @@ public class MenuTests
     public void J19_QuitSavesAndAddsTheSessionToTimePlayed()
     {
         Scene.Open("KnightsOfPlatform");
-        ZPlayerPrefs.Initialize("PASSWORD_PLACEHOLDER", "SALT_PLACEHOLDER");
         ZPlayerPrefs.SetFloat("timePlaying", 100f);
         PlayerPrefs.SetInt("Lives", 4);
         AchievementGems.antiFail = 0f;

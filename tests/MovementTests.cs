@@ -165,7 +165,6 @@ public class MovementTests
     public void LevelTenTextTauntsPerTriggerAndSavesTheAchievementAtTheLast()
     {
         Scene.Open("level_10");
-        ZPlayerPrefs.Initialize("PASSWORD_PLACEHOLDER", "SALT_PLACEHOLDER");
         var player = new GameObject("Player").AddComponent<Level10Text>();
         player.Instructions = Scene.Label("Instructions").gameObject;
         player.textTrigger = new GameObject[7];

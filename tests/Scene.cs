@@ -10,11 +10,15 @@ using Xunit;
 /// </summary>
 static class Scene
 {
-    /// <summary>A new launch in the named scene with empty prefs.</summary>
+    /// <summary>
+    /// A new launch in the named scene with empty prefs, ZPlayerPrefs keyed as the menu's
+    /// InitializePasswSalt keys it.
+    /// </summary>
     public static void Open(string name)
     {
         Engine.Reset(name);
         PlayerPrefs.DeleteAll();
+        ZPlayerPrefs.Initialize("PASSWORD_PLACEHOLDER", "SALT_PLACEHOLDER");
     }
 
     /// <summary>An inactive object: add components, fill fields, then SetActive(true) runs Awake.</summary>

@@ -10,7 +10,6 @@ public class ShopTests
     static GameObject Shop(int lives, int gems)
     {
         Scene.Open("KnightsOfPlatform");
-        ZPlayerPrefs.Initialize("PASSWORD_PLACEHOLDER", "SALT_PLACEHOLDER");
         PlayerData.Lives = lives;
         PlayerData.Gems = gems;
         livesLabel = Scene.Label("player_ui");

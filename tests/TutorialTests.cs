@@ -8,7 +8,6 @@ public class TutorialTests
     static GameObject Player<T>(string scene, int firstRun) where T : MonoBehaviour
     {
         Scene.Open(scene);
-        ZPlayerPrefs.Initialize("PASSWORD_PLACEHOLDER", "SALT_PLACEHOLDER");
         PlayerPrefs.SetInt("firstRun", firstRun);
         PlayerPrefs.SetInt("levelReached", 1);
         var player = Scene.Inactive("Player", "Player");
