@@ -144,6 +144,8 @@ public class SettingsTests
         music.Play();
         var fire = new GameObject("fire").AddComponent<FireRainMov>();
         fire.fireSpeed = 0.1f;
+        var runner = new GameObject("runner").AddComponent<RunPixelMov>();
+        runner.speed = 0.1f;
         var mob = Scene.Inactive("mob");
         mob.AddComponent<MobLevel15Behavior>();
         new GameObject("particles").AddComponent<ParticleSystem>().transform.parent = mob.transform;
@@ -160,6 +162,7 @@ public class SettingsTests
         Assert.False(music.isPlaying);
         Assert.True(pause.canvas.gameObject.activeSelf);
         Assert.Equal(0f, fire.transform.position.y);
+        Assert.Equal(0f, runner.transform.position.x);
         Assert.Equal(0f, mob.transform.position.x);
 
         pause.Pause();
@@ -167,6 +170,7 @@ public class SettingsTests
         Assert.Equal(1f, Time.timeScale);
         Assert.True(music.isPlaying);
         Assert.Equal(-0.2f, fire.transform.position.y, 3);
+        Assert.Equal(0.2f, runner.transform.position.x, 3);
         Assert.Equal(-0.16f, mob.transform.position.x, 3);
     }
 
