@@ -62,25 +62,26 @@ namespace UnityEngine
                 frame++;
                 Time.deltaTime = frameLength * Time.timeScale;
                 Time.now += Time.deltaTime;
-                foreach (MonoBehaviour b in Behaviours().Where(b => !b.started))
+                foreach (MonoBehaviour b in Behaviours())
                 {
-                    if (Runs(b) && !b.started)
+                    if (!b.started && Runs(b))
                     {
                         b.started = true;
                         Call(b, "Start", null);
                     }
                 }
-                foreach (MonoBehaviour b in Behaviours().Where(b => b.started))
+                foreach (MonoBehaviour b in Behaviours())
                 {
-                    if (Runs(b)) Call(b, "Update", null);
+                    if (b.started && Runs(b)) Call(b, "Update", null);
                 }
+                // Destroyed owners are dropped at the end of each frame, so every owner here is live.
                 foreach (Routine r in routines.ToList())
                 {
-                    if (r.frame < frame && Due(r.due) && routines.Remove(r) && !r.owner.destroyed) Resume(r);
+                    if (r.frame < frame && Due(r.due) && routines.Remove(r)) Resume(r);
                 }
                 foreach (Routine r in invokes.ToList())
                 {
-                    if (!Due(r.due) || r.owner.destroyed) continue;
+                    if (!Due(r.due)) continue;
                     if (r.repeatRate < 0) invokes.Remove(r);
                     else r.due += r.repeatRate;
                     Call(r.owner, r.method, null);
