@@ -35,6 +35,7 @@ public class LifeButtonScript : MonoBehaviour
         yield return new WaitForSeconds((float)2);
 
         PlayerData.Lives = 3;
+        PlayerPrefs.SetInt("Lives", PlayerData.Lives);
 
     }
 

@@ -41,6 +41,16 @@ public class RescueTests
         Assert.Equal(3, PlayerData.Lives);
         Assert.Equal(1, Advertisement.shownCount);
         Assert.False(button.GetComponent<Button>().interactable);
+
+        // The refill is saved: the next menu visit shows it.
+        Engine.Reset("KnightsOfPlatform");
+        Text lives = Scene.Label("player_ui");
+        var menu = Scene.Inactive("Menu");
+        menu.AddComponent<InitializeLives>();
+        menu.AddComponent<ShopLives>();
+        menu.SetActive(true);
+        Scene.Frames(0.1f);
+        Assert.Equal("x3", lives.text);
     }
 
     [Fact]

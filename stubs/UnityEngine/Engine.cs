@@ -99,8 +99,6 @@ namespace UnityEngine
             {
                 if (Due(d.due) && destroys.Remove(d)) DestroyNow(d.target);
             }
-            invokes.RemoveAll(r => r.owner.destroyed);
-            routines.RemoveAll(r => r.owner.destroyed);
             Input.heldLastFrame = Input.mouseHeld;
             if (quitRequested)
             {
@@ -115,6 +113,8 @@ namespace UnityEngine
                 SceneManager.active = SceneManager.pending;
                 SceneManager.pending = null;
             }
+            invokes.RemoveAll(r => r.owner.destroyed);
+            routines.RemoveAll(r => r.owner.destroyed);
         }
 
         internal static IEnumerable<GameObject> Live() => objects.Where(g => g.activeInHierarchy).ToList();
