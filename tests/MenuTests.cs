@@ -4,7 +4,7 @@ using Xunit;
 
 public class MenuTests
 {
-    static (Text lives, Text gems) BuildMenu()
+    internal static (Text lives, Text gems) BuildMenu()
     {
         Text lives = Scene.Label("player_ui");
         var gemsText = new GameObject("gemstext");

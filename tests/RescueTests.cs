@@ -44,13 +44,7 @@ public class RescueTests
 
         // The refill is saved: the next menu visit shows it.
         Engine.Reset("KnightsOfPlatform");
-        Text lives = Scene.Label("player_ui");
-        var menu = Scene.Inactive("Menu");
-        menu.AddComponent<InitializeLives>();
-        menu.AddComponent<ShopLives>();
-        menu.SetActive(true);
-        Scene.Frames(0.1f);
-        Assert.Equal("x3", lives.text);
+        Assert.Equal("x3", MenuTests.BuildMenu().lives.text);
     }
 
     [Fact]
