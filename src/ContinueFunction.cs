@@ -16,7 +16,7 @@ public class ContinueFunction : MonoBehaviour
     public void Continue()
     {
         // These checks are separate ifs, but the values never overlap, so at most one scene load
-        // is requested. Values not listed here, such as 1 or 13, load nothing.
+        // is requested. Values not listed here, such as 1, load nothing.
         if(PlayerData.levelReached == 0)
         {
             SceneManager.LoadScene("tutorial_1");
@@ -76,11 +76,13 @@ public class ContinueFunction : MonoBehaviour
         {
             SceneManager.LoadScene("level_10");
         }
-        // From 14 on, the scene number is levelReached - 3; before 13 it is levelReached - 2. For
-        // example, 12 loads level_10 and 15 loads level_13.
-        if(PlayerData.levelReached == 14)
+        if(PlayerData.levelReached == 13)
         {
             SceneManager.LoadScene("level_11");
+        }
+        if(PlayerData.levelReached == 14)
+        {
+            SceneManager.LoadScene("level_12");
         }
         if(PlayerData.levelReached == 15)
         {

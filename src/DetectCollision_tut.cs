@@ -210,16 +210,19 @@ public class DetectCollision_tut : MonoBehaviour {
                 }
             }
 
-            // This stage checks only 12 and >= 14, so levelReached 13 opens nothing.
             if (SceneManager.GetActiveScene().name == "limbo_4" && PlayerData.Lives == 3)
             {
                 if (PlayerPrefs.GetInt("levelReached") == 12)
                 {
                     gameObjects[0].SetActive(true);
                 }
-                else if(PlayerPrefs.GetInt("levelReached") >= 14)
+                else if (PlayerPrefs.GetInt("levelReached") == 13)
                 {
                     gameObjects[1].SetActive(true);
+                }
+                else if(PlayerPrefs.GetInt("levelReached") >= 14)
+                {
+                    gameObjects[2].SetActive(true);
                 }
             }
 

@@ -233,7 +233,7 @@ public class Tutorial_2 : MonoBehaviour {
             ZPlayerPrefs.Save();
             if (PlayerData.firstRun == 11)
             {
-                PlayerPrefs.SetInt("levelReached", 14);
+                PlayerPrefs.SetInt("levelReached", 13);
                 SceneManager.LoadScene("level_11");
                 PlayerPrefs.SetInt("firstRun", 13);
                 PlayerPrefs.Save();
@@ -251,7 +251,7 @@ public class Tutorial_2 : MonoBehaviour {
         {
             if (PlayerData.firstRun == 13)
             {
-                PlayerPrefs.SetInt("levelReached", 15);
+                PlayerPrefs.SetInt("levelReached", 14);
                 SceneManager.LoadScene("level_12");
                 PlayerPrefs.SetInt("firstRun", 13);
                 PlayerPrefs.Save();

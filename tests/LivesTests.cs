@@ -81,12 +81,13 @@ public class LivesTests
     }
 
     [Theory]
-    [InlineData(3, 0)]
-    [InlineData(4, 1)]
-    [InlineData(9, 2)]
-    public void ThirdLifeInLimboOpensTheExitForLevelReached(int levelReached, int exit)
+    [InlineData("limbo", 3, 0)]
+    [InlineData("limbo", 4, 1)]
+    [InlineData("limbo", 9, 2)]
+    [InlineData("limbo_4", 13, 1)]
+    public void ThirdLifeInLimboOpensTheExitForLevelReached(string limbo, int levelReached, int exit)
     {
-        var (player, lives) = Level("limbo", 2);
+        var (player, lives) = Level(limbo, 2);
         PlayerPrefs.SetInt("levelReached", levelReached);
         var exits = new[] { new GameObject("exit0"), new GameObject("exit1"), new GameObject("exit2") };
         foreach (GameObject e in exits) e.SetActive(false);

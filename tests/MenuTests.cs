@@ -52,6 +52,8 @@ public class MenuTests
 
     [Theory]
     [InlineData(4, "level_2")]
+    [InlineData(13, "level_11")]
+    [InlineData(14, "level_12")]
     [InlineData(1, "KnightsOfPlatform")]
     public void J2_ContinueLoadsTheSceneOfTheSavedLevel(int levelReached, string scene)
     {

@@ -52,7 +52,8 @@ public class TutorialTests
     [InlineData("level_4", "level_4", 5, "level_5", 7, "achievement1")]
     [InlineData("level_9", "level_9", 10, "level_10", 12, "achievement3")]
     [InlineData("level_14", "level_14", 15, "level_15", 17, "achievement5")]
-    [InlineData("level_11", "level_11", 13, "level_12", 15, null)]
+    [InlineData("level_10", "level_10", 11, "level_11", 13, null)]
+    [InlineData("level_11", "level_11", 13, "level_12", 14, null)]
     public void ExitsLoadTheNextLevelAndSaveFirstClearsAndAchievements(string scene, string exit, int firstRun, string next, int levelReached, string achievement)
     {
         GameObject player = Player<Tutorial_2>(scene, firstRun);
