@@ -46,9 +46,9 @@ public class Lifegems : MonoBehaviour
                     PlayerPrefs.SetInt("Lives", PlayerData.Lives);
 					CanBeUsedOnly.GetComponent<Text>().text = "Successfully bought!";
 
-                    // The "player_ui" object must exist; FindWithTag does not find inactive
-                    // objects, so a missing one gives null here.
-                    if (GameObject.FindWithTag("player_ui").activeInHierarchy)
+                    // FindWithTag does not find inactive objects, so a missing or inactive label
+                    // gives null here and is left alone.
+                    if (GameObject.FindWithTag("player_ui") != null)
                     {
                         GameObject.FindWithTag("player_ui").GetComponent<Text>().text = "x" + PlayerData.Lives;
                     }

@@ -49,7 +49,7 @@ public class Livesgems : MonoBehaviour
 
 					CanBeUsedOnly.GetComponent<Text>().text = "Successfully bought!";
 
-					if (GameObject.FindWithTag("player_ui").activeInHierarchy)
+					if (GameObject.FindWithTag("player_ui") != null)
 					{
 						GameObject.FindWithTag("player_ui").GetComponent<Text>().text = "x" + PlayerData.Lives;
 					}
